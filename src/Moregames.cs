@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Moregames : MonoBehaviour {
+
+    void Start () {
+	
+	}
+    void MovingControls(Vector2 position)
+    {
+        
+        // Hit-tests the click against this GUITexture's screen rectangle. A hit triggers nothing.
+        if (guiTexture.GetScreenRect().Contains(position))
+        {
+        }
+
+
+        
+    }
+    void Update()
+    {
+        
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            MovingControls(Input.mousePosition);
+
+        }
+    }
+
+   
+}
