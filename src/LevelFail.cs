@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelFail : MonoBehaviour
+{
+	// Set when the level is lost; DinoTarget then checks no more.
+	public static bool islevelfail;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour
+{
+	// The scene to load once the gun is chosen.
+	public static string levelName;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SelectLevel : MonoBehaviour
+{
+	// The level being played, or the one last chosen.
+	public static int LevelNum;
+}
