@@ -6,11 +6,10 @@ public class MoreGamesElbelor : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// Unity calls this on a click over this object's collider. It is empty, so the button does
-    /// nothing.
+    /// Unity calls this on a click over this object's collider. It asks for the more-games view.
     /// </summary>
     void OnMouseDown()
     {
-        
+        PromiseAdsManager.Instance.ShowMoreGamesNew();
     }
 }

@@ -8,9 +8,10 @@ public class Moregames : MonoBehaviour {
     void MovingControls(Vector2 position)
     {
         
-        // Hit-tests the click against this GUITexture's screen rectangle. A hit triggers nothing.
+        // Hit-tests the click against this GUITexture's screen rectangle. A hit asks for the more-games view.
         if (guiTexture.GetScreenRect().Contains(position))
         {
+            PromiseAdsManager.Instance.ShowMoreGamesNew();
         }
 
 

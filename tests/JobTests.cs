@@ -229,6 +229,15 @@ public class JobTests
 	}
 
 	[Fact]
+	public void MoreGamesButtonsAskForTheMoreGamesView()
+	{
+		Do("load Menu", "wait 1", "click Moregames");
+		Saw("1.02 more games asked for");
+		Do("click MoreGamesElbelor");
+		Saw("1.04 more games asked for");
+	}
+
+	[Fact]
 	public void FindAndFitScalesByTheScreenWidth()
 	{
 		Screen.width = 1920;
