@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static List<string> Lines = new List<string>(), Labels = new List<string>();
 		// Builds the named scene's objects; set by the host.
 		public static Action<string> Build = scene => { };
-		internal static List<(MonoBehaviour by, float due, Action run)> timers = new List<(MonoBehaviour, float, Action)>();
+		internal static List<(float due, Action run)> timers = new List<(float, Action)>();
 		internal static string loading;
 		internal const float Slack = 0.001f;
 
@@ -37,7 +37,10 @@ namespace UnityEngine
 				b.Call("Update", false);
 			});
 			foreach (var timer in timers.Where(t => t.due <= Time.time + Slack).OrderBy(t => t.due).ToList())
-				if (timers.Remove(timer) && Objects.Contains(timer.by.gameObject)) timer.run();
+			{
+				timers.Remove(timer);
+				timer.run();
+			}
 			Labels.Clear();
 			Each(b => b.awake, b => b.Call("OnGUI", false));
 			Input.down = false;
@@ -178,7 +181,7 @@ namespace UnityEngine
 
 		void After(float time, Action run)
 		{
-			Engine.timers.Add((this, Time.time + time, run));
+			Engine.timers.Add((Time.time + time, run));
 		}
 
 		// Finds the method by name, private ones too; an error in it is reported and play goes on.
