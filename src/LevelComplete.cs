@@ -41,11 +41,10 @@ public class LevelComplete : MonoBehaviour
 		Hit_Body.zombieCount = 1;
 		DinoTarget.dinokilled = 0;
 		// Unlocks the next level only when the finished level is the highest one unlocked.
-		// LevelNum is also advanced here, so the code below reads the next level's number.
+		// LevelNum stays the finished level's number; Next moves it on.
 		if(SelectLevel.LevelNum >= PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
 		{
-			SelectLevel.LevelNum++;
-			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,SelectLevel.LevelNum);//  Passing the SelectLevel Number to the Prefs			
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,SelectLevel.LevelNum + 1);//  Passing the next SelectLevel Number to the Prefs			
 			print ("lvcom."+PlayerPrefs.GetInt(gameEnum.LevelsUnlocked,SelectLevel.LevelNum));//  Printing the SelectLevel Number to the Prefs
 		}
 		
@@ -63,10 +62,9 @@ public class LevelComplete : MonoBehaviour
 		TotCoinsimg = GUIUtils.FindAndFit("TotCoinsimg");
 		StartCoroutine(wait());
 		
-		// The second assignment overwrites the first. The Min clamp keeps the index in range: with
-		// LevelNum 11 it reads index 9, which is 10000.
+		// The finished level's target score; the Min clamp keeps the index in range.
 		Menu.LevelScore  = TargetLevelScore[(SelectLevel.LevelNum - 1)];		
-		Menu.LevelScore  = ( TargetLevelScore [Mathf.Min(SelectLevel.LevelNum, TargetLevelScore.Length - 1)]);
+		Menu.LevelScore  = ( TargetLevelScore [Mathf.Min(SelectLevel.LevelNum - 1, TargetLevelScore.Length - 1)]);
 		Menu.TimeScore = Random.Range(100, 500);
 		Menu.HeadScore = Menu.HeadScore;	
 		
@@ -113,10 +111,9 @@ public class LevelComplete : MonoBehaviour
 	
 	void MovementControl(Vector2 position)
 	{
-		// Every press advances LevelNum, including a press outside all of the buttons.
-		SelectLevel.LevelNum++;
 		if(Nextbtn.GetScreenRect().Contains(position))
 		{
+			SelectLevel.LevelNum++;
 			Loading.levelName = "Level"+SelectLevel.LevelNum;
 			// Scene names follow "Level" plus the number. Level 10 and above go back to level
 			// selection instead of gun selection.

@@ -158,24 +158,24 @@ public class JobTests
 	[Fact]
 	public void LevelCompleteUnlocksScoresAndSlidesIn()
 	{
-		PlayerPrefs.SetInt("LevelsUnlocked", 3);
-		SelectLevel.LevelNum = 3;
+		PlayerPrefs.SetInt("LevelsUnlocked", 4);
+		SelectLevel.LevelNum = 4;
 		Menu.Money = 100;
 		Menu.TotalScore = 10;
 		Menu.HeadScore = 50;
 		Do("load LevelComplete");
 		Assert.Equal(4, SelectLevel.LevelNum);
-		Assert.Equal(4, PlayerPrefs.GetInt("LevelsUnlocked"));
-		Assert.Equal(4000, Menu.LevelScore);
+		Assert.Equal(5, PlayerPrefs.GetInt("LevelsUnlocked"));
+		Assert.Equal(3000, Menu.LevelScore);
 		Assert.InRange(Menu.TimeScore, 100, 499);
-		Assert.Equal(4060 + Menu.TimeScore, Menu.TotalScore);
-		Assert.Equal(4150 + Menu.TimeScore, Menu.Money);
+		Assert.Equal(3060 + Menu.TimeScore, Menu.TotalScore);
+		Assert.Equal(3150 + Menu.TimeScore, Menu.Money);
 		Assert.Equal(Menu.Money, PlayerPrefs.GetInt("totmoney"));
 		Rect home = Named("Home").guiTexture.pixelInset, next = Named("Nextbtn").guiTexture.pixelInset;
 		Assert.Equal(new[] { 93f, 80, 124, 107 }, new[] { home.width, home.height, next.width, next.height }.Select(f => (float)System.Math.Round(f, 3)));
 		Do("wait 1.5");
 		Saw("0.30 ad asked for: LEVEL_COMPLETE", "1.50 Explode(Clone) spawned at (0.6, 0.4, 5)");
-		Assert.Equal(new[] { "RESULTS", "Money:", "Total Score", "Level Score", "Time Bonus", "Head Shot", "4000", "" + Menu.TimeScore, "50", "" + Menu.TotalScore, "" + Menu.Money }, Engine.Labels);
+		Assert.Equal(new[] { "RESULTS", "Money:", "Total Score", "Level Score", "Time Bonus", "Head Shot", "3000", "" + Menu.TimeScore, "50", "" + Menu.TotalScore, "" + Menu.Money }, Engine.Labels);
 		Assert.Equal("(0.45, 0.07, 1)", Named("Nextbtn").transform.position.ToString());
 		Do("wait 0.6");
 		Assert.NotEqual(new Vector3(1, 1, 1), Named("More_BT").transform.localScale);
@@ -189,19 +189,19 @@ public class JobTests
 		Do("load LevelComplete");
 		Assert.Equal(3, SelectLevel.LevelNum);
 		Assert.Equal(5, PlayerPrefs.GetInt("LevelsUnlocked"));
-		Assert.Equal(3000, Menu.LevelScore);
+		Assert.Equal(4000, Menu.LevelScore);
 	}
 
 	[Fact]
-	public void LevelCompleteButtonsEachAdvanceTheLevel()
+	public void LevelCompleteOnlyNextAdvancesTheLevel()
 	{
 		PlayerPrefs.SetInt("LevelsUnlocked", 3);
 		SelectLevel.LevelNum = 3;
 		Do("load LevelComplete", "wait 1.5", "click More_BT", "click Share_Btn");
 		Saw("more games asked for", "sharing asked for");
-		Assert.Equal(6, SelectLevel.LevelNum);
+		Assert.Equal(3, SelectLevel.LevelNum);
 		Do("click Nextbtn");
-		Assert.Equal("Level7", Loading.levelName);
+		Assert.Equal("Level4", Loading.levelName);
 		Assert.Equal("SelectGun", LastLoaded());
 	}
 
