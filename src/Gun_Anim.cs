@@ -49,10 +49,10 @@ public class Gun_Anim : MonoBehaviour {
         //Show hit efffect
         Invoke("RunSmash", 1.8f);
         // Hides the bullet 0.2 s after the hit effect appears at 1.8 s.
-        Invoke("EnaBlingBullet", 2.0f);
+        Invoke("HideBullet", 2.0f);
         // Releases the camera at 1.69 s, just before the 1.75 s move ends, so it does not ride the
         // bullet into the impact.
-        Invoke("LagAtCamBack", 1.69f);
+        Invoke("PutCamBack", 1.69f);
     }
 
     void RunSmash() /*Предупреждение:  при изменении имени метода измените также имя функции*/
@@ -61,12 +61,12 @@ public class Gun_Anim : MonoBehaviour {
         BulletEffect.gameObject.SetActive(true);
     }
 
-    void EnaBlingBullet() /*Предупреждение:  при изменении имени метода измените также имя функции*/
+    void HideBullet() /*Предупреждение:  при изменении имени метода измените также имя функции*/
     {
         Bullet.gameObject.SetActive(false);
     }
 
-    void LagAtCamBack() /*Предупреждение:  при изменении имени метода измените также имя функции*/
+    void PutCamBack() /*Предупреждение:  при изменении имени метода измените также имя функции*/
     {
         // Unparent before handing back so the camera stops following the bullet, which is disabled
         // at 2.0 s.
