@@ -109,7 +109,7 @@ public class LevelComplete : MonoBehaviour
 	{
 	}
 	
-	void MovementControl(Vector2 position)
+	void HandleClick(Vector2 position)
 	{
 		if(Nextbtn.GetScreenRect().Contains(position))
 		{
@@ -170,7 +170,7 @@ public class LevelComplete : MonoBehaviour
 	}
 	
 	
-	void loadadd()
+	void SpawnExplode()
 	{
 		GameObject Explode1;
 		 Explode1 = (GameObject)UnityEngine.Object.Instantiate(Explode, Explodepos.transform.position, Explodepos.transform.rotation);		
@@ -183,8 +183,8 @@ public class LevelComplete : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.5f);
 	
-		// When this tween finishes, loadadd spawns Explode at Explodepos.
-		iTween.MoveTo(TotCoinsimg.gameObject,iTween.Hash("x",0.56,"y",0.34,"z",5,"time",1,"delay",0,"onComplete","loadadd","onCompleteTarget",this.gameObject));
+		// When this tween finishes, SpawnExplode spawns Explode at Explodepos.
+		iTween.MoveTo(TotCoinsimg.gameObject,iTween.Hash("x",0.56,"y",0.34,"z",5,"time",1,"delay",0,"onComplete","SpawnExplode","onCompleteTarget",this.gameObject));
 		
 		iTween.MoveTo(Home.gameObject,iTween.Hash("x",HomebtnPos.x,"y",HomebtnPos.y,"z",HomebtnPos.z,"time",1,"delay",0));			
 		iTween.MoveTo(More_BT.gameObject,iTween.Hash("x",0.7,"y",0.05,"z",0,"time",1,"delay",0));
@@ -201,7 +201,7 @@ public class LevelComplete : MonoBehaviour
 		// Clicks are ignored while the more-games view is open, so they do not reach the buttons
 		// underneath.
 		if(Input.GetMouseButtonDown(0) && PromiseAdsManager.Instance.IsMoreGamesShowing == false)
-			MovementControl(Input.mousePosition);
+			HandleClick(Input.mousePosition);
 	}
 	
 	/// <summary>

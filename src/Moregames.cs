@@ -5,7 +5,7 @@ public class Moregames : MonoBehaviour {
     void Start () {
 	
 	}
-    void MovingControls(Vector2 position)
+    void HandleClick(Vector2 position)
     {
         
         // Hit-tests the click against this GUITexture's screen rectangle. A hit asks for the more-games view.
@@ -23,7 +23,7 @@ public class Moregames : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0))
         {
-            MovingControls(Input.mousePosition);
+            HandleClick(Input.mousePosition);
 
         }
     }
