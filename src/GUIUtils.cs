@@ -44,9 +44,9 @@ public class GUIUtils : MonoBehaviour
 		 float minscreen = 480;
 		 GUITexture button;		 
 		
-		button = (GameObject.Find(buttonName)).guiTexture;
-		float buttonwidth = button.gameObject.guiTexture.pixelInset.width;
-		float buttonheight = button.gameObject.guiTexture.pixelInset.height;
+		button = GameObject.Find(buttonName).guiTexture;
+		float buttonwidth = button.pixelInset.width;
+		float buttonheight = button.pixelInset.height;
 		
 		xfun(buttonwidth,buttonheight);
 		xdashfun(buttonwidth,pageres,minscreen);

@@ -12,10 +12,10 @@ public class Gun_Anim : MonoBehaviour {
     void Start () {
 
         //Do not show effect now
-        BulletEffect.gameObject.SetActive(false);
+        BulletEffect.SetActive(false);
         // Bullet must start hidden; AnimateB shows it only when firing.
-        Bullet.gameObject.SetActive(false);
-        BulletOutEffect.gameObject.SetActive(false);
+        Bullet.SetActive(false);
+        BulletOutEffect.SetActive(false);
         //Start anim
         animation.CrossFade("Idle", 0.5f);
         Invoke("AnimateA", .4f);
@@ -32,19 +32,19 @@ public class Gun_Anim : MonoBehaviour {
         //Now shoot
         animation.CrossFade("Shoot", 0.2f);
         //show bullet
-        Bullet.gameObject.SetActive(true);
-        BulletOutEffect.gameObject.SetActive(true);
+        Bullet.SetActive(true);
+        BulletOutEffect.SetActive(true);
         //move bullet
-        iTween.MoveTo(Bullet.gameObject, iTween.Hash("x", 1.9F, "y", -2.2, "z", 54f, "time", 1.75f, "delay", 0, "islocal", true, "easetype", "easeInQuint"));
+        iTween.MoveTo(Bullet, iTween.Hash("x", 1.9F, "y", -2.2, "z", 54f, "time", 1.75f, "delay", 0, "islocal", true, "easetype", "easeInQuint"));
 
         //point cam to bullet
-        FOllowCam.transform.LookAt(Bullet.gameObject.transform);
+        FOllowCam.transform.LookAt(Bullet.transform);
 
         //then action cam
         //AttachCamToBullet
         FOllowCam.transform.parent = Bullet.transform;
         //disable steady cam
-        SteadyCam.camera.gameObject.SetActive(false);
+        SteadyCam.gameObject.SetActive(false);
 
         //Show hit efffect
         Invoke("RunSmash", 1.8f);
@@ -58,12 +58,12 @@ public class Gun_Anim : MonoBehaviour {
     void RunSmash() /*Предупреждение:  при изменении имени метода измените также имя функции*/
     {
 
-        BulletEffect.gameObject.SetActive(true);
+        BulletEffect.SetActive(true);
     }
 
     void HideBullet() /*Предупреждение:  при изменении имени метода измените также имя функции*/
     {
-        Bullet.gameObject.SetActive(false);
+        Bullet.SetActive(false);
     }
 
     void PutCamBack() /*Предупреждение:  при изменении имени метода измените также имя функции*/

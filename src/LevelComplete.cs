@@ -64,9 +64,8 @@ public class LevelComplete : MonoBehaviour
 		
 		// The finished level's target score; the Min clamp keeps the index in range.
 		Menu.LevelScore  = TargetLevelScore[(SelectLevel.LevelNum - 1)];		
-		Menu.LevelScore  = ( TargetLevelScore [Mathf.Min(SelectLevel.LevelNum - 1, TargetLevelScore.Length - 1)]);
+		Menu.LevelScore  = TargetLevelScore [Mathf.Min(SelectLevel.LevelNum - 1, TargetLevelScore.Length - 1)];
 		Menu.TimeScore = Random.Range(100, 500);
-		Menu.HeadScore = Menu.HeadScore;	
 		
 		// Score and money both gain the same sum, but only the money is saved to PlayerPrefs here.
 		Menu.TotalScore = Menu.TotalScore + Menu.LevelScore  + Menu.TimeScore +  Menu.HeadScore;
@@ -151,13 +150,13 @@ public class LevelComplete : MonoBehaviour
 			
 			// Runs on every OnGUI pass while visible is set, so the tween is issued repeatedly.
 			iTween.MoveTo(Title.gameObject,iTween.Hash("x",Titlepos.x,"y",Titlepos.y,"z",Titlepos.z,"time",0.3,"delay",0.1));
-			GUI.Label(new Rect((Screen.width/2.62f),(Screen.height/4.2f), 1000, 1000), "RESULTS".ToString(), guiStyle_results);			
-			GUI.Label(new Rect((Screen.width/1.45f),(Screen.height/5f), 1000, 1000), "Money:".ToString(),guiStyle_Yellow);
-			GUI.Label(new Rect((Screen.width/3.2f),(Screen.height/1.58f), 1000, 1000), "Total Score".ToString(), guiStyle_Yellow);
-			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/2.75f), 1000, 1000), "Level Score".ToString(), guiStyle);
-			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/2.17f), 1000, 1000), "Time Bonus".ToString(), guiStyle);
+			GUI.Label(new Rect((Screen.width/2.62f),(Screen.height/4.2f), 1000, 1000), "RESULTS", guiStyle_results);			
+			GUI.Label(new Rect((Screen.width/1.45f),(Screen.height/5f), 1000, 1000), "Money:",guiStyle_Yellow);
+			GUI.Label(new Rect((Screen.width/3.2f),(Screen.height/1.58f), 1000, 1000), "Total Score", guiStyle_Yellow);
+			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/2.75f), 1000, 1000), "Level Score", guiStyle);
+			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/2.17f), 1000, 1000), "Time Bonus", guiStyle);
 			
-			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/1.84f), 1000, 1000), "Head Shot".ToString(), guiStyle);
+			GUI.Label(new Rect((Screen.width/3.15f),(Screen.height/1.84f), 1000, 1000), "Head Shot", guiStyle);
 			 
 			GUI.Label(new Rect((Screen.width/1.8f),(Screen.height/2.8f), 1000, 1000), " "+Menu.LevelScore.ToString(), guiStyle_Value);
 			GUI.Label(new Rect((Screen.width/1.8f),(Screen.height/2.22f), 1000, 1000), " "+Menu.TimeScore.ToString(), guiStyle_Value);
@@ -172,8 +171,7 @@ public class LevelComplete : MonoBehaviour
 	
 	void SpawnExplode()
 	{
-		GameObject Explode1;
-		 Explode1 = (GameObject)UnityEngine.Object.Instantiate(Explode, Explodepos.transform.position, Explodepos.transform.rotation);		
+		Instantiate(Explode, Explodepos.transform.position, Explodepos.transform.rotation);		
 	}
 	
 	IEnumerator wait()

@@ -99,7 +99,6 @@ namespace UnityEngine
 			Engine.Objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return GetComponent<Transform>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
@@ -142,7 +141,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
 
 		internal Component CopyTo(GameObject o)
