@@ -5,10 +5,10 @@ using Xunit;
 // The engine's state is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of JOBS.md, through the example's scenes, then the rules that the jobs rest on.
-public class JobTests
+// One test a thing the game does, through the example's scenes, then the rules that these rest on.
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		Screen.width = 1280;
 		Screen.height = 800;
