@@ -62,9 +62,8 @@ public class LevelComplete : MonoBehaviour
 		TotCoinsimg = GUIUtils.FindAndFit("TotCoinsimg");
 		StartCoroutine(wait());
 		
-		// The finished level's target score; the Min clamp keeps the index in range.
+		// The finished level's target score.
 		Menu.LevelScore  = TargetLevelScore[(SelectLevel.LevelNum - 1)];		
-		Menu.LevelScore  = TargetLevelScore [Mathf.Min(SelectLevel.LevelNum - 1, TargetLevelScore.Length - 1)];
 		Menu.TimeScore = Random.Range(100, 500);
 		
 		// Score and money both gain the same sum, but only the money is saved to PlayerPrefs here.

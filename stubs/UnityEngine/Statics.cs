@@ -1,5 +1,4 @@
 // Plain stand-in for the Unity engine, not Unity itself: time, scenes, saved settings, input, screen and GUI.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -72,10 +71,5 @@ namespace UnityEngine
 		static System.Random random = new System.Random();
 
 		public static int Range(int min, int max) { return random.Next(min, max); }
-	}
-
-	public static class Mathf
-	{
-		public static int Min(int a, int b) { return Math.Min(a, b); }
 	}
 }
